@@ -237,6 +237,24 @@ namespace Setup.Resources {
             }
         }
         
+        public static string SelectDestinationPageView_Button_SelectAll {
+            get {
+                return ResourceManager.GetString("SelectDestinationPageView_Button_SelectAll", resourceCulture);
+            }
+        }
+        
+        public static string SelectDestinationPageView_Button_Switch {
+            get {
+                return ResourceManager.GetString("SelectDestinationPageView_Button_Switch", resourceCulture);
+            }
+        }
+        
+        public static string SelectDestinationPageView_Button_UnselectAll {
+            get {
+                return ResourceManager.GetString("SelectDestinationPageView_Button_UnselectAll", resourceCulture);
+            }
+        }
+        
         public static string SelectDestinationPageView_Text1 {
             get {
                 return ResourceManager.GetString("SelectDestinationPageView_Text1", resourceCulture);
