@@ -15,12 +15,12 @@ namespace Common
  
         public static string ToUTCTimestamp(DateTime time)
         {
-            return time.ToString(TimeStampFormatString);
+            return time.ToString(TimeStampFormatString, culture);
         }
 
         public static string ToUTCTimestampfff(DateTime time)
         {
-            return time.ToString(TimeStampFormatStringfff);
+            return time.ToString(TimeStampFormatStringfff, culture);
         }
         
         public static string ToUTCDateNoSepatrators(DateTime time)

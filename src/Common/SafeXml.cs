@@ -125,9 +125,8 @@ namespace Common
             if (root == null) return defaultValue;
             var element = root.Element(name);
             if (element == null) return defaultValue;
-            int result = defaultValue;
-            int.TryParse(element.Value, out result);
-            return result;
+            int result;
+            return int.TryParse(element.Value, out result) ? result : defaultValue;
         }
 
         public static double LoadDouble(XElement root, string name, double defaultValue)
@@ -135,8 +134,8 @@ namespace Common
             if (root == null) return defaultValue;
             var element = root.Element(name);
             if (element == null) return defaultValue;
-            
-            return Common.Helpers.StringToDouble(element.Value);
+            double result;
+            return double.TryParse(element.Value.Replace(',', '.'), NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, culture, out result) ? result : defaultValue;
         }
 
         public static DateTime LoadDateTime(XElement root, string name, DateTime defaultValue)
@@ -232,9 +231,7 @@ namespace Common
         public static DateTime TimeFromSQLStr(string strValue)
         {
             if (strValue == null) return DateTime.UtcNow;
-            DateTime ret;
-            DateTime.TryParse(strValue, culture.DateTimeFormat, DateTimeStyles.None, out ret);
-            return ret;
+            return DateTime.Parse(strValue, culture.DateTimeFormat, DateTimeStyles.None);
         }
     }
 }

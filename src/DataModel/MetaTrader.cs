@@ -66,7 +66,7 @@ namespace DataModel
                     {
                         Status = enMetaTraderStatus.OldVersion;
                     }
-                    else
+                    else if (Status != enMetaTraderStatus.OldVersion)
                     {
                         Status = enMetaTraderStatus.Installed;
                     }

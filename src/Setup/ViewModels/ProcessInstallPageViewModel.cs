@@ -85,8 +85,8 @@ namespace Setup.ViewModels
                 catch (System.Exception exception)
                 {
                     metaTrader.Status = enMetaTraderStatus.Failed;
-                    MessageBox.Show(string.Format(SetupRes.Message_ErrorInstalling + exception.Message,
-                        metaTrader.Description));
+                    MessageBox.Show(string.Format(SetupRes.Message_ErrorInstalling,
+                        metaTrader.Description) + exception.Message);
                 }
                 worker.ReportProgress(0, metaTrader);
                 Thread.Sleep(300);

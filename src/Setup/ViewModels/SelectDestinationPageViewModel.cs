@@ -127,7 +127,7 @@ namespace Setup.ViewModels
             {
                 string originFolders = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), SetupRes.MetaQuotesTerminalFolder);
 
-                foreach (string folder in Directory.EnumerateDirectories(originFolders))
+                foreach (string folder in Directory.Exists(originFolders) ? Directory.EnumerateDirectories(originFolders) : Enumerable.Empty<string>())
                 {
                     string metatraderMQL4 = CombineMQL4Path(folder);
                     if (Directory.Exists(metatraderMQL4))
