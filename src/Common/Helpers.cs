@@ -36,7 +36,7 @@ namespace Common
             return result;
         }
 
-        public static double StringToDouble(string str)
+        public static double StringToDouble(string str, double defaultValue = 0)
         {
             str = str.Replace(',', '.');
             double result = 0;
@@ -44,7 +44,7 @@ namespace Common
             {
                 return result;
             }
-            return 0;
+            return defaultValue;
         }
 
         public static string DoubleToString(double value)

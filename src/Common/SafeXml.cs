@@ -134,8 +134,8 @@ namespace Common
             if (root == null) return defaultValue;
             var element = root.Element(name);
             if (element == null) return defaultValue;
-            double result;
-            return double.TryParse(element.Value.Replace(',', '.'), NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, culture, out result) ? result : defaultValue;
+            
+            return Common.Helpers.StringToDouble(element.Value, defaultValue);
         }
 
         public static DateTime LoadDateTime(XElement root, string name, DateTime defaultValue)
