@@ -217,7 +217,7 @@ namespace Common
             if (element == null) return defaultValue;
             try
             {
-                return element.Attribute(attrName).Value.ToString();
+                return element.Attribute(attrName).Value;
             }
             catch { }
             return defaultValue;

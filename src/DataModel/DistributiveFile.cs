@@ -123,8 +123,7 @@ namespace DataModel
                 return null;
             }
 
-            var version = GetVersion(File.ReadAllBytes(assemblyPath)); ;
-            return version;
+            return GetVersion(File.ReadAllBytes(assemblyPath));
         }
 
         internal Version TargetVersion(string Directory)
@@ -136,9 +135,7 @@ namespace DataModel
         {
             try
             {
-                var a = System.Reflection.Assembly.Load(assemblyContent);
-                var result = a.GetName().Version;
-                return result;
+                return System.Reflection.Assembly.Load(assemblyContent).GetName().Version;
             }
             catch
             {               
@@ -154,15 +151,13 @@ namespace DataModel
 
         internal Uri Uri()
         {
-            var fiurl = Setup.Resources.BrokerRes.DistributiveURL + Name + Setup.Resources.BrokerRes.DeployExtension;
-            return new Uri(fiurl);
+            return new Uri(Setup.Resources.BrokerRes.DistributiveURL + Name + Setup.Resources.BrokerRes.DeployExtension);
         }
 
         internal string SetupPath()
         {
             var setupDirectory = Setup.Resources.BrokerRes.SetupDirectory();
-            var fi = PathWithin(setupDirectory, System.IO.Path.Combine(setupDirectory, Name));
-            return fi;
+            return PathWithin(setupDirectory, System.IO.Path.Combine(setupDirectory, Name));
         }
     };
 }

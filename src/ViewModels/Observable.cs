@@ -19,17 +19,15 @@ namespace ViewModels
 
         protected void RaisePropertyChanged(Expression<Func<Object>> expression)
         {
-            
-            var lambda = (LambdaExpression)expression;
             MemberExpression memberExpression;
-            if (lambda.Body is UnaryExpression)
+            if (expression.Body is UnaryExpression)
             {
-                var unaryExpression = lambda.Body as UnaryExpression;
+                var unaryExpression = expression.Body as UnaryExpression;
                 memberExpression = unaryExpression.Operand as MemberExpression;
             }
             else
             {
-                memberExpression = lambda.Body as MemberExpression;
+                memberExpression = expression.Body as MemberExpression;
             }
 
             if (memberExpression != null)

@@ -258,8 +258,7 @@ namespace Setup.ViewModels
 
         private string CombineMQL4Path(string path)
         {
-            string MQL4Path = Path.Combine(path, SetupRes.MQL4Folder);
-            return MQL4Path;
+            return Path.Combine(path, SetupRes.MQL4Folder);
         }
 
         private bool MetaTraderFolderExist()
@@ -353,7 +352,7 @@ namespace Setup.ViewModels
             FolderBrowserDialog dialog = new FolderBrowserDialog();
             dialog.SelectedPath = metatraderPath;
             
-            if(dialog.ShowDialog().ToString() =="OK")
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 metatraderPath = dialog.SelectedPath;
                 RaisePropertiesChanged();
