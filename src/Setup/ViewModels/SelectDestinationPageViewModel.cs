@@ -135,21 +135,13 @@ namespace Setup.ViewModels
                         string originfile = Path.Combine(folder, SetupRes.OriginFileName);
                         if (File.Exists(originfile))
                         {
-                            StreamReader objReader = new StreamReader(originfile, Encoding.Unicode);
-                            try
+                            using (StreamReader objReader = new StreamReader(originfile, Encoding.Unicode))
                             {
                                 string brokerName = Path.GetFileName(objReader.ReadToEnd());
 
                                 if (!string.IsNullOrEmpty(brokerName))
                                 {
                                     this.AddMetaTrader(folder, brokerName);
-                                }
-                            }
-                            finally
-                            {
-                                if (objReader != null)
-                                {
-                                    objReader.Dispose();
                                 }
                             }
                         }
