@@ -110,9 +110,9 @@ namespace DataModel
         internal void CopyTo(MetaTrader metaTrader)
         {
             var path = TargetPath(metaTrader.Directory);
-            using (var ms = new FileStream(path, FileMode.Create))
+            using (var stream = new FileStream(path, FileMode.Create))
             {
-                ms.Write(content, 0, content.Length);
+                stream.Write(content, 0, content.Length);
             }
         }
 

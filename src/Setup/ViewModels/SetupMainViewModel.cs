@@ -45,14 +45,14 @@ namespace Setup.ViewModels
             {
                 if (_cancelCommand == null)
                 {
-                    _cancelCommand = new RelayCommand(() => CancelOrder());
+                    _cancelCommand = new RelayCommand(() => CancelSetup());
                 }
 
                 return _cancelCommand;
             }
         }
 
-        private void CancelOrder()
+        private void CancelSetup()
         {
             this._setupConfig = null;
             if (this.CurrentPage != null && this.CurrentPage.OnCancelRequest())
